@@ -3,7 +3,6 @@ namespace LLVM.Runner.Generator
     using AxUnit.Runner.Core;
     using AxUnit.Runner.Core.FileReader;
     using AxUnit.Runner.Core.MetaData;
-    using AxUnit.Runner.Core.MetaData.CodeCoverage;
     using AxUnit.Runner.Core.MetaData.Playlist;
     using AxUnit.Runner.Core.MetaData.TestCaseData;
     using McMaster.Extensions.CommandLineUtils;
@@ -103,7 +102,7 @@ namespace LLVM.Runner.Generator
             TestCasesMetaData testCasesMeta = provider.ReadResource<TestCasesMetaData>("TestCasesMeta.xml", TestMetaDataReader.Read);
 
             // No coverage data is read for this tool, so that part of the metadata stays null.
-            return new TestMetaData(testCasesMeta, (FunctionCoverageData)null, playlist);
+            return new TestMetaData(testCasesMeta, null, playlist);
         }
 
         private void WriteGeneratedFile(string content)
