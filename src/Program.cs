@@ -53,13 +53,11 @@ namespace LLVM.Runner.Generator
                 // are printed.
                 if (Freestanding)
                 {
-                    CFileGeneratorFreestanding generator = new CFileGeneratorFreestanding(testMeta);
-                    content = generator.TransformText();
+                    content = new CFileGeneratorFreestanding(testMeta).TransformText();
                 }
                 else
                 {
-                    CFileGenerator generator = new CFileGenerator(testMeta);
-                    content = generator.TransformText();
+                    content = new CFileGenerator(testMeta).TransformText();
                 }
 
                 WriteGeneratedFile(content);
